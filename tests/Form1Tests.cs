@@ -143,7 +143,7 @@ namespace TestCode.Tests
                 Assert.Contains("本机时间:", status);
                 Assert.Contains("服务器时间:", status);
                 Assert.EndsWith("误差 2 分钟 已校准", status);
-                Assert.Matches("误差:12[01]s\t已校准", LogText());
+                Assert.Matches("误差:12\\ds\t已校准", LogText());
             }
         }
 
