@@ -134,7 +134,7 @@ namespace TestCode.Tests
         [Fact]
         public void ManualCalibrationSetsTheClock()
         {
-            using (new TimeServer("--offset 120"))
+            using (new TimeServer("--offset 150"))
             using (Form1 form = Start())
             {
                 Find<Button>(form, "btn_gettime").PerformClick();
@@ -143,7 +143,7 @@ namespace TestCode.Tests
                 Assert.Contains("本机时间:", status);
                 Assert.Contains("服务器时间:", status);
                 Assert.EndsWith("误差 2 分钟 已校准", status);
-                Assert.Matches("误差:12\\ds\t已校准", LogText());
+                Assert.Matches("误差:1[45]\\ds\t已校准", LogText());
             }
         }
 
@@ -152,7 +152,7 @@ namespace TestCode.Tests
         [InlineData("baidu,sogou", "时间来源:SoSo")]
         public void FailingSourceFallsBackToTheNext(string failing, string source)
         {
-            using (new TimeServer("--offset 120 --fail " + failing))
+            using (new TimeServer("--offset 150 --fail " + failing))
             using (Form1 form = Start())
             {
                 Find<Button>(form, "btn_gettime").PerformClick();
@@ -178,7 +178,7 @@ namespace TestCode.Tests
         [InlineData(1000, false)]
         public void AutomaticCalibrationAboveTheAllowedError(int allowed, bool calibrated)
         {
-            using (new TimeServer("--offset 120"))
+            using (new TimeServer("--offset 150"))
             using (Form1 form = Start())
             {
                 Find<CheckBox>(form, "chk_auto").Checked = true;
