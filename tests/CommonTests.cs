@@ -33,6 +33,7 @@ namespace TestCode.Tests
 
         [Theory]
         [InlineData("11010519491231002X", "OK")]
+        [InlineData("11010519491231002x", "OK")]
         [InlineData("110105194912310021", "FAIL")]
         [InlineData("99010519491231002X", "FAIL")]
         [InlineData("110105202302300010", "FAIL")]
@@ -40,7 +41,7 @@ namespace TestCode.Tests
         [InlineData("110105189912310010", "FAIL")]
         [InlineData("11010519491231002", "X")]
         [InlineData("1101051949123100A", "FAIL")]
-        [InlineData("1101051949", "")]
+        [InlineData("1101051949", "FAIL")]
         [InlineData("", "")]
         public void CheckCidInfo(string code, string expected)
         {

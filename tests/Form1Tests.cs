@@ -148,16 +148,18 @@ namespace TestCode.Tests
         }
 
         [Theory]
-        [InlineData("baidu", "时间来源:搜狗")]
-        [InlineData("baidu,sogou", "时间来源:SoSo")]
+        [InlineData("--fail baidu", "时间来源:搜狗")]
+        [InlineData("--fail baidu,sogou", "时间来源:SoSo")]
+        [InlineData("--hang baidu", "时间来源:搜狗")]
         public void FailingSourceFallsBackToTheNext(string failing, string source)
         {
-            using (new TimeServer("--offset 150 --fail " + failing))
+            using (new TimeServer("--offset 150 " + failing))
             using (Form1 form = Start())
             {
                 Find<Button>(form, "btn_gettime").PerformClick();
                 Assert.Equal(source, Find<Label>(form, "lab_sel").Text);
                 Assert.EndsWith("误差 2 分钟 已校准", Find<Label>(form, "lab_status").Text);
+                Assert.Matches("误差:1(49|50)s\t已校准", LogText());
             }
         }
 

@@ -64,12 +64,14 @@ namespace TestCode
 
                 if (dServicetime.Year < 2012)
                 {
+                    startTime = DateTime.Now;
                     dServicetime = GetSogouTime();
                     lab_sel.Text = "时间来源:搜狗";
                 }
 
                 if (dServicetime.Year < 2012)
                 {
+                    startTime = DateTime.Now;
                     dServicetime = GetSoSoTime();
                     lab_sel.Text = "时间来源:SoSo";
                 }
@@ -250,10 +252,10 @@ namespace TestCode
             long tick = 0;
             string re = CommonFunction.GetHTTP("http://z.soso.com/interface/bingo/57/gettime.php?callback=sosoCb10002&sr" + DateTime.Now.Ticks, 5, "");
 
-            int pos = re.IndexOf("standardtime(");
+            int pos = re.IndexOf("sosoCb10002(");
             if (pos > 0)
             {
-                re = re.Substring(pos + 13);
+                re = re.Substring(pos + 12);
                 pos = re.IndexOf(",");
                 if (pos > 0)
                 {

@@ -147,10 +147,12 @@ namespace System.SOLLAVEX.Common
                 }
 
                 //前17位必须为数字
+                if (ACidCode.Length < 17)
+                {
+                    return "FAIL";
+                }
                 for (int i = 0; i < 17; i++)
                 {
-                    // A code shorter than 17 characters throws here, and the catch returns an
-                    // empty string, the same as null or empty input.
                     if ("0123456789".IndexOf(ACidCode[i]) < 0)
                     {
                         return "FAIL";
@@ -202,7 +204,7 @@ namespace System.SOLLAVEX.Common
                 // OK or FAIL.
                 if (ACidCode.Length == 18)
                 {
-                    if (ACidCode[17] == checkCodes[yu])
+                    if (char.ToUpper(ACidCode[17]) == checkCodes[yu])
                     {
                         return "OK";
                     }
