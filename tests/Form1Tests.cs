@@ -151,9 +151,9 @@ namespace TestCode.Tests
         [InlineData("--fail baidu", "时间来源:搜狗")]
         [InlineData("--fail baidu,sogou", "时间来源:SoSo")]
         [InlineData("--hang baidu", "时间来源:搜狗")]
-        public void FailingSourceFallsBackToTheNext(string failing, string source)
+        public void FailingSourceFallsBackToTheNext(string options, string source)
         {
-            using (new TimeServer("--offset 150 " + failing))
+            using (new TimeServer("--offset 150 " + options))
             using (Form1 form = Start())
             {
                 Find<Button>(form, "btn_gettime").PerformClick();
