@@ -38,11 +38,9 @@ namespace TestCode
 
         private DateTime ConvertJSTime(long tick)
         {
-            DateTime _jSBeginTime = new DateTime(1970, 1, 1, 8, 0, 0);
+            DateTime jsBeginTime = new DateTime(1970, 1, 1, 8, 0, 0);
 
-            DateTime result = _jSBeginTime.AddMilliseconds(tick);
-
-            return result;
+            return jsBeginTime.AddMilliseconds(tick);
         }
 
         DateTime nextcal = DateTime.Now;
@@ -84,7 +82,7 @@ namespace TestCode
 
                 String str = "　本机时间:" + endTime.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n" ;
                 long diff = -99999;
-                bool cal = false;;
+                bool cal = false;
                 if (dServicetime.Year < 2012)
                 {
                     str += "服务器获取时间失败";
